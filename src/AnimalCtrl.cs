@@ -167,7 +167,7 @@ public class AnimalCtrl : MonoBehaviour {
 		string[] Cat = {"Cat1","Cat2","Cat3","Cat4","Cat5"};
 		string[] Squirrel = {"Squirrel1","Squirrel2","Squirrel3","Squirrel4","Squirrel5"};
 		string[] Bear = {"Bear1","Bear2","Bear3","Bear4","Bear5"};
-		string[] Panda = {"Panda1","Panda3","Panda3","Panda4","Panda5"};
+		string[] Panda = {"Panda1","Panda2","Panda3","Panda4","Panda5"};
 
 		// Keys start at 1 to match SetAnimal.
 		animalClips.Add(1,new System.Collections.Generic.List<string>(Monkey));

@@ -13,9 +13,16 @@ public abstract class World
 		Engine.Quit();
 		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
 		Application.systemLanguage = SystemLanguage.English;
-		Input.acceleration = new Vector3(0, -1, 0);
+		Input.acceleration = Scene.Still;
 		Input.keysHeld.Clear();
 		Screen.width = 360;
 		Screen.height = 640;
+	}
+
+	protected static void Until(Func<bool> done)
+	{
+		for(int frame = 0; frame < 3000 && !done(); frame++)
+			Engine.Step();
+		Assert.True(done());
 	}
 }
