@@ -4,8 +4,8 @@ public class AndroidCtrl : MonoBehaviour
 {
     private void Update()
     {
-        // Escape is the Android back key. GetKey is true every frame it is held.
-        if (Input.GetKey(KeyCode.Escape))
+        // Escape is the Android back key. GetKeyDown is true only on the frame it is pressed.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             UIManager.Instance.CallQuit();
         }

@@ -46,9 +46,10 @@ public class PunishmentControl : MonoBehaviour
 				Vector3 position = _scrollView.transform.localPosition;
 				
 				// Snaps to a slot boundary. With eachHeight 125 and y = 380, after = 3 and the ID
-				// is (3+2)%8+1 = 6, which is a 1-based index into _allLabel.
+				// is (3+2)%8+1 = 6, which is a 1-based index into _allLabel; a reel below its origin
+				// gives a negative remainder, so TotalItemCount is added back.
 				int after = Mathf.FloorToInt(position.y / eachHeight);
-				_punishmentID = (after + 2) % TotalItemCount + 1;
+				_punishmentID = ((after + 2) % TotalItemCount + TotalItemCount) % TotalItemCount + 1;
 
 				position.y = (after) * (eachHeight);
 				_stopPos = position;

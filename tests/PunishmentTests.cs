@@ -39,6 +39,20 @@ public class PunishmentTests : World
 	}
 
 	[Fact]
+	public void AReelDraggedBelowTwoSlotsUnderItsOriginStopsOnAPunishment()
+	{
+		Scene scene = new Scene();
+		scene.ui.CallClear();
+		Transform reel = scene.roulette.gameObject.GetComponentInChildren<UIScrollView>().transform;
+		reel.localPosition = Vector3.zero;
+		Engine.Step();
+		scene.roulette.Run();
+		reel.localPosition = new Vector3(0f, -300f);
+		Until(() => scene.punishment != null);
+		Assert.Contains(scene.punishment, scene.punishments.currentData.detail);
+	}
+
+	[Fact]
 	public void WhatOneManagerSavesTheNextStartLoads()
 	{
 		Scene scene = new Scene();
