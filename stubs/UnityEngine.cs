@@ -157,7 +157,8 @@ namespace UnityEngine
                 foreach (Component c in Live())
                     if (started.Contains(c) && Enabled(c)) Call(c, phase);
             Input.mouseButtonsDown.Clear();
-            Input.keysHeldLastFrame = new HashSet<KeyCode>(Input.keysHeld);
+            Input.keysHeldLastFrame.Clear();
+            Input.keysHeldLastFrame.UnionWith(Input.keysHeld);
         }
 
         // Quitting destroys every object (OnDestroy for those that woke) and leaves an empty world.

@@ -52,7 +52,7 @@ namespace UnityEngine
         public static readonly HashSet<int> mouseButtonsDown = new HashSet<int>();
         public static bool GetKey(KeyCode key) => keysHeld.Contains(key);
         // The keys held last frame; the loop copies keysHeld here at the frame's end.
-        internal static HashSet<KeyCode> keysHeldLastFrame = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keysHeldLastFrame = new HashSet<KeyCode>();
         public static bool GetKeyDown(KeyCode key) => keysHeld.Contains(key) && !keysHeldLastFrame.Contains(key);
         public static bool GetMouseButtonDown(int button) => mouseButtonsDown.Contains(button);
     }
