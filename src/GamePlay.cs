@@ -31,7 +31,7 @@ public class GamePlay : MonoBehaviour {
 	int shakes;
 	int shakeScore;
 	
-	int inflatedLvevl;
+	int inflatedLevel;
 
     #region Animal
 
@@ -117,19 +117,19 @@ public class GamePlay : MonoBehaviour {
 				
 				shakes = modeA.InflatedValue;
 				shakeScore = modeA.GameScore;
-				inflatedLvevl = modeA.InflatedLevel;
+				inflatedLevel = modeA.InflatedLevel;
 			}else if(gameMode == 2){
 
 				modeB.Play();
 				shakes = modeB.InflatedValue;
 				shakeScore = modeB.GameScore;
-				inflatedLvevl = modeB.InflatedLevel;
+				inflatedLevel = modeB.InflatedLevel;
 				isQuit = modeB.Quit;
 			}else if(gameMode == 3){
 				modeC.Play();
 				shakes = modeC.InflatedValue;
 				shakeScore = modeC.GameScore;
-				inflatedLvevl = modeC.InflatedLevel;
+				inflatedLevel = modeC.InflatedLevel;
 				isQuit = modeC.Quit;
 			}
 			Inflated();
@@ -185,12 +185,12 @@ public class GamePlay : MonoBehaviour {
 	void Inflated(){
         // Index 19 is the last balloon sprite and the level at which mode C reports a pop, so the
         // burst sound plays there.
-        if (inflatedLvevl == 19)
+        if (inflatedLevel == 19)
         {
             soundBoom.Play();
         }
 
-		SprBallon.spriteName = ballonSprName[inflatedLvevl];
+		SprBallon.spriteName = ballonSprName[inflatedLevel];
 		
 	}
 	void TimeUp(){
@@ -218,7 +218,7 @@ public class GamePlay : MonoBehaviour {
 	void Clear(){
 		
 		soundBGM.Stop();
-		inflatedLvevl = 0;
+		inflatedLevel = 0;
 		isPause = true;
 		stateLabel.text = " loser is  " + Singleton.Instance.GetGameResult();
 		UIManager.Instance.CallClear();
@@ -297,8 +297,8 @@ public class GamePlay : MonoBehaviour {
 
 		switch(gameMode){
 		case 1:
-			// Mode 2 leaves inflatedLvevl alone, so the balloon carries over between turns there.
-			inflatedLvevl = 0;
+			// Mode 2 leaves inflatedLevel alone, so the balloon carries over between turns there.
+			inflatedLevel = 0;
 			timeForRound = modeA.RoundTime;
 			modeA.playerReady(_player);
 			break;
@@ -307,7 +307,7 @@ public class GamePlay : MonoBehaviour {
 			modeB.playerReady(_player);
 			break;
 		case 3:
-			inflatedLvevl = 0;
+			inflatedLevel = 0;
 			timeForRound = modeC.RoundTime;
 			modeC.playerReady(_player);
 			break;
