@@ -148,8 +148,7 @@ public class AnimalCtrl : MonoBehaviour {
 		if(states==5)
 			return;
 		// Each call appends another "_1", so calling twice without a state change gives "X_1_1".
-		string stopTmp = animal_anim.namePrefix+"_1";
-		animal_anim.namePrefix = stopTmp;
+		animal_anim.namePrefix += "_1";
 		animal_anim.RebuildSpriteList();
 	}
 	

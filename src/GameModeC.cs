@@ -42,7 +42,7 @@ public class GameModeC : MonoBehaviour {
 			if(inflatedValue >= criticalValue)
 				return 19;
 			else
-				return (inflatedValue) * (19) / (criticalValue);
+				return inflatedValue * 19 / criticalValue;
 		}
 	}
 	

@@ -51,7 +51,7 @@ public class PunishmentControl : MonoBehaviour
 				int after = Mathf.FloorToInt(position.y / eachHeight);
 				_punishmentID = ((after + 2) % TotalItemCount + TotalItemCount) % TotalItemCount + 1;
 
-				position.y = (after) * (eachHeight);
+				position.y = after * eachHeight;
 				_stopPos = position;
 				_scrollView.rigidbody.velocity = Vector3.zero;
 

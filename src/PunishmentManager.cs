@@ -75,9 +75,7 @@ public class PunishmentManager : MonoBehaviour
         }
         string data = JsonMapper.ToJson(dataSrc);
         byte[] tempData = System.Text.Encoding.Default.GetBytes(data);
-        FileStream fileStream = null;
-
-        fileStream = File.Create(dataPath);
+        FileStream fileStream = File.Create(dataPath);
 
         fileStream.Write(tempData, 0, tempData.Length);
         fileStream.Close();

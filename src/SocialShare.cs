@@ -28,12 +28,9 @@ public class SocialShare : MonoBehaviour
 
     public void PostToLine()
     {
-        string text = "text";
-        string message = txt;
         // The message goes into the URL unescaped, so any spaces or slashes added to txt pass
         // straight through.
-        string uri = "line://msg/" + text + "/" + message;
-        Application.OpenURL(uri);
+        Application.OpenURL("line://msg/text/" + txt);
     }
 
 }
